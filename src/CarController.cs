@@ -27,7 +27,7 @@ public class CarController : MonoBehaviour {
         movement.Set(h, v, 0);
         // Normalizing keeps the step at speed units per second whatever the axis sign.
         movement = movement.normalized * speed * Time.deltaTime;
-        CarRigidBody.MovePosition((Vector2)(transform.position + movement));
+        CarRigidBody.MovePosition(transform.position + movement);
     }
     void OnTriggerEnter2D(Collider2D other)
     {
